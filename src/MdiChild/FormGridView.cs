@@ -137,6 +137,8 @@ namespace BatteryTestSoftware.MdiChild
                 // cell columns.
                 VoltageGridView.Columns[0].Frozen = true; // 时间那一行冻结。
                 VoltageGridView.RowCount = mDataSource.Rows.Count;
+                // A refill after the form is shown (AppendData) needs the headers set again.
+                FormGridView_Shown(this, EventArgs.Empty);
             }
             catch (System.Exception exp)
             {

@@ -69,9 +69,10 @@ namespace BatteryTestSoftware.MdiChild
                         }
                         
                         // Zero or negative readings are not plotted and do not count toward the
-                        // axis minimum.
+                        // axis minimum. index still moves on to the next cell's line.
                         if (value <= 0)
                         {
+                            index++;
                             continue;
                         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using BatteryTestSoftware.FGControl.FGChart;
+using DataManager;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace BatteryTestSoftware.MdiChild
@@ -10,8 +11,8 @@ namespace BatteryTestSoftware.MdiChild
         private TimeSpan? mLastTime = null;
 
         private BaseChart mChart = new BaseChart();
-        private BaseChartArea mChartArea = new BaseChartArea();
-        private BaseSeries mSeries = new BaseSeries();
+        protected BaseChartArea mChartArea = new BaseChartArea();
+        protected BaseSeries mSeries = new BaseSeries();
 
         public FormVoltage()
         {
@@ -43,7 +44,7 @@ namespace BatteryTestSoftware.MdiChild
                 {
                     mLastTime = time;
                     mSeries.Points.AddXY(new DateTime(time.Ticks),
-                        mTestData.DataList[time].Voltage);
+                        GetValue(mTestData.DataList[time]));
                 }
 
                 // With no points, FindMaxByValue has nothing to return, so the axis limits are
@@ -96,8 +97,14 @@ namespace BatteryTestSoftware.MdiChild
             for (; index < mTestData.TimeList.Length; index++)
             {
                 mLastTime = mTestData.TimeList[index];
-                mSeries.Points.AddXY(new DateTime(mLastTime.Value.Ticks), mTestData.DataList[mLastTime.Value].Voltage);
+                mSeries.Points.AddXY(new DateTime(mLastTime.Value.Ticks), GetValue(mTestData.DataList[mLastTime.Value]));
             }
+        }
+
+        // FormCurrent plots the current the same way.
+        protected virtual double GetValue(TestData data)
+        {
+            return data.Voltage;
         }
 
         public override BaseChart GetChartImage()

@@ -130,6 +130,7 @@ namespace BatteryTestSoftware.MdiChild
                 else if (form is FormTXQX)
                 {
                     name = Report.ImageName.ReportCapacity.Txqx;
+                    isExportResistance = (form as FormTXQX).IsExportResistance();
                 }
                 else if(form is FormCapacity)
                 {
@@ -155,18 +156,20 @@ namespace BatteryTestSoftware.MdiChild
         }
 
         /// <summary>
-        /// Only readings whose minutes are non-zero and seconds are zero are appended. For example,
-        /// 0:05:00 is kept, while 0:05:30 and 1:00:00 are dropped. Every form is then fully
+        /// Only readings on a whole minute after the start are appended. For example, 0:05:00 and
+        /// 1:00:00 are kept, while 0:00:00 and 0:05:30 are dropped. Every form is then fully
         /// refilled.
         /// </summary>
         public void AppendData(ref BatteryTest appendData)
         {
-            appendData.TimeList.ToList().ForEach(
+            // A ref parameter can't be used inside the lambda.
+            BatteryTest source = appendData;
+            source.TimeList.ToList().ForEach(
                 (time) =>
                 {
-                    if (time.Minutes != 0 && time.Seconds == 0)
+                    if (time.TotalMinutes != 0 && time.Seconds == 0)
                     {
-                        mTestData.AppendTestData(appendData.DataList[time]);
+                        mTestData.AppendTestData(source.DataList[time]);
                     }
                 });
 

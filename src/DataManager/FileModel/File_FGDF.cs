@@ -105,16 +105,17 @@ namespace DataManager.FileModel //放电
                     }
                     // A cell whose voltage is above 90% of the nominal cell voltage takes the
                     // group's lost capacity for this sample. At or below that line, it keeps the
-                    // value it had in overData. Example: VoltageType 2 gives a threshold of 1.8.
+                    // value it had in overData, the previous sample. Example: VoltageType 2 gives a
+                    // threshold of 1.8.
                     if(data.BatteryArray[j].Voltage>overVoltage)
                     {
                         data.BatteryArray[j].LostCapacity = data.LostCapacity;
                     }
                     else
                     {
-                        // The first sample that has a cell at or below the threshold becomes its
-                        // own reference. That cell then copies its own LostCapacity, which is
-                        // still at the TestData default.
+                        // With no previous sample, the first sample is its own reference. That
+                        // cell then copies its own LostCapacity, which is still at the TestData
+                        // default.
                         if(overData == null)
                         {
                             overData = data;
@@ -122,13 +123,9 @@ namespace DataManager.FileModel //放电
                         data.BatteryArray[j].LostCapacity = overData.BatteryArray[j].LostCapacity;
                     }
                 }
-                // overData is the first parsed sample, or the earlier sample where a cell first
-                // fell to the threshold. Its per-cell values are what low cells stay frozen at in
-                // later samples.
-                if(overData==null)
-                {
-                    overData = data;
-                }
+                // overData moves on to this sample, so a low cell in the next sample keeps the
+                // value it had reached here.
+                overData = data;
                 test.DataList.Add(t, data);
             }
 
@@ -254,8 +251,6 @@ FN_MonoLimt TEXT(255), FN_TempSum TEXT(255))";//放电核容时，存放放电�
             // must match the order of the ? markers.
             cmd.Parameters.AddWithValue("@Branch", mTestInfo.Branch ?? string.Empty);
             cmd.Parameters.AddWithValue("@BattName", mTestInfo.BatteryStorageName ?? string.Empty);
-            // GetTestInfo reads FN_BattBrand back into Branch. A file written here therefore
-            // reloads Branch from Brand, not from FN_Branch.
             cmd.Parameters.AddWithValue("@BattBrand", mTestInfo.Brand ?? string.Empty);
             cmd.Parameters.AddWithValue("@PhoneNumber", mTestInfo.Phone ?? string.Empty);
             cmd.ExecuteNonQuery();
@@ -376,7 +371,9 @@ FN_MonoLimt TEXT(255), FN_TempSum TEXT(255))";//放电核容时，存放放电�
                 {
                     BatteryCount = (int)reader["FN_EachGroupSum"],
                     BatteryStorageName = reader["FN_BattName"].ToString(),
-                    Branch = reader["FN_BattBrand"].ToString(),
+                    Branch = reader["FN_Branch"].ToString(),
+                    Brand = reader["FN_BattBrand"].ToString(),
+                    Phone = reader["FN_PhoneNumber"].ToString(),
                     HourRate = (int)reader["FN_HourRate"],
                     InputUsedDate = DateTime.Parse(reader["FN_UseTheDate"].ToString()!),
                     NominalCapacity = (int)reader["FN_NominalCap"],
