@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using BatteryTestSoftware.common;
 using BatteryTestSoftware.MdiChild;
@@ -26,14 +27,7 @@ namespace BatteryTestSoftware
         /// </summary>
         internal void OpenFile(string file)
         {
-            var tests = FileParser.ReadFile(file);
-            if (tests == null)
-            {
-                MessageBox.Show(this, Constants.GetMessageString("Message_ReadFileFailed"));
-                return;
-            }
-
-            foreach (var test in tests)
+            foreach (var test in ReadTests(file))
             {
                 var manager = new MdiChildManager(this, test) { File = file };
                 var item = new ToolStripMenuItem(file) { Tag = manager };
@@ -41,6 +35,20 @@ namespace BatteryTestSoftware
                 ToolStripMenuItem_Window.DropDownItems.Add(item);
                 ShowTest(manager);
             }
+        }
+
+        /// <summary>
+        /// The file's tests; a file that can't be read shows a message and gives none.
+        /// </summary>
+        private List<BatteryTest> ReadTests(string file)
+        {
+            var tests = FileParser.ReadFile(file);
+            if (tests == null)
+            {
+                MessageBox.Show(this, Constants.GetMessageString("Message_ReadFileFailed"));
+                return new List<BatteryTest>();
+            }
+            return tests;
         }
 
         /// <summary>
@@ -80,12 +88,7 @@ namespace BatteryTestSoftware
             {
                 return;
             }
-            var tests = FileParser.ReadFile(file);
-            if (tests == null)
-            {
-                MessageBox.Show(this, Constants.GetMessageString("Message_ReadFileFailed"));
-                return;
-            }
+            var tests = ReadTests(file);
             for (int i = 0; i < tests.Count; i++)
             {
                 var test = tests[i];
