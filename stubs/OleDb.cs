@@ -12,6 +12,8 @@ namespace System.Data.OleDb
     public class OleDbConnection
     {
         internal readonly SqliteConnection Connection;
+        // Jet's Close ends the readers left open; SQLite keeps the file open while one lives.
+        internal readonly List<IDisposable> Opened = new List<IDisposable>();
 
         public OleDbConnection(string connectionString)
         {
@@ -31,6 +33,9 @@ namespace System.Data.OleDb
 
         public void Close()
         {
+            Opened.Reverse();
+            Opened.ForEach(item => item.Dispose());
+            Opened.Clear();
             Connection.Close();
         }
     }
@@ -79,18 +84,30 @@ namespace System.Data.OleDb
             Match match = AlterAdd.Match(CommandText);
             if (!match.Success)
             {
-                return CreateCommand(CommandText).ExecuteNonQuery();
+                return Execute(CommandText);
             }
             foreach (string column in match.Groups[2].Value.Split(','))
             {
-                CreateCommand("ALTER TABLE " + match.Groups[1].Value + " ADD " + column).ExecuteNonQuery();
+                Execute("ALTER TABLE " + match.Groups[1].Value + " ADD " + column);
             }
             return 0;
         }
 
         public OleDbDataReader ExecuteReader()
         {
-            return new OleDbDataReader(CreateCommand(CommandText).ExecuteReader());
+            SqliteCommand command = CreateCommand(CommandText);
+            Connection.Opened.Add(command);
+            SqliteDataReader reader = command.ExecuteReader();
+            Connection.Opened.Add(reader);
+            return new OleDbDataReader(reader);
+        }
+
+        private int Execute(string commandText)
+        {
+            using (SqliteCommand command = CreateCommand(commandText))
+            {
+                return command.ExecuteNonQuery();
+            }
         }
 
         private SqliteCommand CreateCommand(string commandText)

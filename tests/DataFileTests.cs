@@ -13,8 +13,11 @@ namespace BatteryTestSoftware.Tests
         public void SavedTestOpensWithSameReadingsAndInformation()
         {
             var test = TestFiles.MakeTest(3, 5);
-            var read = FileParser.ReadFile(TestFiles.Write(test)).Single();
+            string file = TestFiles.Write(test);
+            Assert.Equal(0, TestFiles.OpenHandles(file));
+            var read = FileParser.ReadFile(file).Single();
 
+            Assert.Equal(0, TestFiles.OpenHandles(file));
             Assert.Equal(test.TimeList, read.TimeList);
             foreach (var time in test.TimeList)
             {

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using DataManager;
 using DataManager.Model;
@@ -59,6 +61,22 @@ namespace BatteryTestSoftware.Tests
             string file = NewPath();
             Assert.True(FileParser.WriteFile(file, ref test));
             return file;
+        }
+
+        [DllImport("libc")]
+        private static extern int readlink(string path, byte[] buffer, int size);
+
+        /// <summary>
+        /// How many of this process's open descriptors lead to the file.
+        /// </summary>
+        public static int OpenHandles(string file)
+        {
+            var buffer = new byte[4096];
+            return Directory.GetFiles("/proc/self/fd").Count(fd =>
+            {
+                int length = readlink(fd, buffer, buffer.Length);
+                return length > 0 && Encoding.UTF8.GetString(buffer, 0, length) == file;
+            });
         }
 
         public static T Find<T>(Control parent) where T : Control

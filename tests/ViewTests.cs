@@ -73,6 +73,11 @@ namespace BatteryTestSoftware.Tests
 
                 cellGrid.CurrentCell = cellGrid.Rows[2].Cells[0];
                 Assert.Equal(2, dataGrid.CurrentRow.Index);
+
+                // A view closed from its title bar is only hidden.
+                View<FormGridView>(main).Close();
+                cellGrid.CurrentCell = cellGrid.Rows[6].Cells[0];
+                Assert.Equal(6, dataGrid.CurrentRow.Index);
             }
         }
 

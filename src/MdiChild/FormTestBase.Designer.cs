@@ -38,6 +38,7 @@ namespace BatteryTestSoftware.MdiChild
             this.Name = "FormTestBase";
             this.ShowIcon = false;
             this.Text = "FormTestBase";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormTestBase_FormClosing);
             this.Shown += new System.EventHandler(this.FormTestBase_Shown);
             this.ResumeLayout(false);
 

@@ -21,6 +21,7 @@ namespace BatteryTestSoftware.MdiChild
             InitializeComponent();
             mTimer.Interval = 1000;
             mTimer.Tick += new EventHandler(timer_Tick);
+            this.Disposed += (sender, e) => mTimer.Dispose();
         }
 
         /// <summary>
@@ -80,6 +81,16 @@ namespace BatteryTestSoftware.MdiChild
         private void FormTestBase_Shown(object sender, EventArgs e)
         {
             this.Activate();
+        }
+
+        // 子窗口由MdiChildManager关闭，用户点关闭时只隐藏。
+        private void FormTestBase_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
     }
 }

@@ -101,7 +101,7 @@ namespace BatteryTestSoftware.MdiChild
         {
             foreach (var form in mFormList)
             {
-                form.Close();
+                form.Dispose();
             }
         }
 

@@ -32,7 +32,10 @@ namespace DataManager.FileModel //放电
                 // With no BattInf row, no readings are loaded, but ReadFile still reports success.
                 if (mTestInfo != null)
                 {
-                    FillTable("BattData",mTable);
+                    if (!FillTable("BattData",mTable))
+                    {
+                        return false;
+                    }
 
                     // The BattData table holds columns for at most 240 cells. Any cells beyond
                     // that are read from BattData1.
@@ -41,15 +44,16 @@ namespace DataManager.FileModel //放电
                         FillTable("BattData1", mTableEx);
                     }
                 }
-                // The connection is closed only on success. An exception thrown after Open leaves
-                // it open.
-                mConnection.Close();
                 return true;
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
                 return false;
+            }
+            finally
+            {
+                mConnection?.Close();
             }
         }
 
@@ -144,8 +148,7 @@ namespace DataManager.FileModel //放电
                 }
                 mTestInfo = dataSource.Info;
 
-                // The database is created and its tables built before any rows are inserted. The
-                // connection stays open after WriteFile returns.
+                // The database is created and its tables built before any rows are inserted.
                 mConnection = CreateFile(file);
 
                 InsertTestInfo();
@@ -159,6 +162,10 @@ namespace DataManager.FileModel //放电
             {
                 Console.WriteLine(ex);
                 return false;
+            }
+            finally
+            {
+                mConnection?.Close();
             }
         }
 
@@ -409,10 +416,10 @@ FN_MonoLimt TEXT(255), FN_TempSum TEXT(255))";//放电核容时，存放放电�
         }
 
         /// <summary>
-        /// Errors are only logged. A missing table, such as BattData1 in an older file, leaves the
-        /// DataTable empty, and ParseFile then leaves the cells past 240 at their defaults.
+        /// Errors are logged and give false. A missing table, such as BattData1 in an older file,
+        /// leaves the DataTable empty, and ParseFile then leaves the cells past 240 at their defaults.
         /// </summary>
-        private void FillTable(string tableName, DataTable table)
+        private bool FillTable(string tableName, DataTable table)
         {
             try
             {
@@ -423,11 +430,12 @@ FN_MonoLimt TEXT(255), FN_TempSum TEXT(255))";//放电核容时，存放放电�
                     SelectCommand = cmd,
                 };
                 adapter.Fill(table);
-
+                return true;
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                return false;
             }
         }
 
