@@ -12,7 +12,8 @@ namespace System.Data.OleDb
     public class OleDbConnection
     {
         internal readonly SqliteConnection Connection;
-        // Jet's Close ends the readers left open; SQLite keeps the file open while one lives.
+        // Jet's Close ends the readers left open, with their commands; SQLite keeps the file open
+        // while one lives.
         internal readonly List<IDisposable> Opened = new List<IDisposable>();
 
         public OleDbConnection(string connectionString)
