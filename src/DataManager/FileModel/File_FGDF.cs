@@ -72,7 +72,7 @@ namespace DataManager.FileModel //放电
             TestData? overData = null;
             for (int i=0;i<mTable.Rows.Count;i++)
             {
-                DataRow row = mTable?.Rows[i]!;
+                DataRow row = mTable.Rows[i];
                 // Times are turned into a span from 1899-12-30, the OLE Automation day zero. A
                 // stored time of 1899-12-30 01:30:00 becomes 01:30:00 elapsed. Writing stores
                 // TimeSpan.ToString(), which maps back to a time on that same day.
@@ -234,7 +234,7 @@ FN_MonoLimt TEXT(255), FN_TempSum TEXT(255))";//放电核容时，存放放电�
             // are OleDb positional parameters, filled in the order they are added below. That
             // order must follow the columns FN_Branch, FN_BattName, FN_BattBrand and
             // FN_PhoneNumber.
-            string values = "'"+mTestInfo!.BatteryCount.ToString() + 
+            string values = "'"+mTestInfo.BatteryCount.ToString() + 
                             "','" + mTestInfo.NominalCapacity.ToString() + 
                             "','" + mTestInfo.HourRate.ToString()+
                             "','" + mTestInfo.BatteryCount.ToString()+
@@ -266,15 +266,15 @@ FN_MonoLimt TEXT(255), FN_TempSum TEXT(255))";//放电核容时，存放放电�
             int nAdd1, nAdd2;
             // Cell columns are split 240 to BattData and the rest to BattData1. Example: 300 cells
             // gives batt1..batt240 plus batt241..batt300.
-            int T = mTestInfo!.BatteryCount;
-            if (T > 240)
+            int count = mTestInfo.BatteryCount;
+            if (count > 240)
             {
                 nAdd1 = 240;
-                nAdd2 = T - 240;
+                nAdd2 = count - 240;
             }
             else
             {
-                nAdd1 = T;
+                nAdd1 = count;
                 nAdd2 = 0;
             }
             // The loop begins at 1 because the first column is already in val. This yields
