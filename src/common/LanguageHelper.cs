@@ -80,8 +80,7 @@ namespace BatteryTestSoftware.common
 
         private LanguageHelper()
         {
-            AppLanguage language = AppLanguage.English; // default language is English
-            this.Load(language);
+            this.Load(AppLanguage.English); // default language is English
         }
 
         private void Load(AppLanguage language)
@@ -188,8 +187,7 @@ namespace BatteryTestSoftware.common
                 // throw.
                 if (node.HasAttribute("Checked"))
                 {
-                    bool isChecked = Convert.ToBoolean(node.GetAttribute("Checked"));
-                    menuItem.Checked = isChecked;
+                    menuItem.Checked = Convert.ToBoolean(node.GetAttribute("Checked"));
                 }
                 else
                 {
